@@ -73,8 +73,8 @@ public class SpellSelector: MonoBehaviour
 			spellNumber = 7;
 		}
 		
-		// The highlight is rebuilt from spellNumber every frame. A select method called on its own
-		// is therefore replaced on the next frame unless spellNumber matches.
+		// The highlight is rebuilt from spellNumber every frame. The select methods set spellNumber
+		// too, so a click on a spell icon stays chosen.
 		switch (spellNumber)
 		{
 			case 1:
@@ -106,6 +106,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectFireSpell()
 	{
 		spellSelected = 0;
+		spellNumber = 1;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -116,6 +117,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectFlareSpell()
 	{
 		spellSelected = 1;
+		spellNumber = 2;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -126,6 +128,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectThunderSpell()
 	{
 		spellSelected = 2;
+		spellNumber = 3;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -136,6 +139,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectStormSpell()
 	{
 		spellSelected = 3;
+		spellNumber = 4;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -146,6 +150,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectEarthSpell()
 	{
 		spellSelected = 4;
+		spellNumber = 5;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -156,6 +161,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectArcaneSpell()
 	{
 		spellSelected = 5;
+		spellNumber = 6;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;
@@ -166,6 +172,7 @@ public class SpellSelector: MonoBehaviour
 	public void selectBlastSpell()
 	{
 		spellSelected = 6;
+		spellNumber = 7;
 		for (int i = 1; i < 8; i++)
 		{
 			childsImageComponent[i].enabled = false;

@@ -43,7 +43,6 @@ public class GPScore
 
 public class GPLeaderBoard
 {
-	public string id;
 	internal readonly GPScore playerScore = new GPScore();
 
 	public GPScore GetCurrentPlayerScore(GPBoardTimeSpan span, GPCollectionType collection)
@@ -78,7 +77,7 @@ public class GooglePlayManager
 	{
 		if (!boards.ContainsKey(id))
 		{
-			boards[id] = new GPLeaderBoard { id = id };
+			boards[id] = new GPLeaderBoard();
 		}
 		boards[id].playerScore.score = Math.Max(boards[id].playerScore.score, score);
 	}
@@ -92,12 +91,9 @@ public class GooglePlayManager
 
 public static class SA_StatusBar
 {
-	static string shown;
-
 	public static string text
 	{
-		get { return shown; }
-		set { shown = value; Console.WriteLine("[status bar] " + value); }
+		set { Console.WriteLine("[status bar] " + value); }
 	}
 }
 

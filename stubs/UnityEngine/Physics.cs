@@ -10,8 +10,8 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public Vector3 velocity, angularVelocity;
-		Vector3 force, torque;
+		public Vector3 velocity;
+		Vector3 angularVelocity, force, torque;
 
 		public void AddForce(Vector3 force)
 		{

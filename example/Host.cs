@@ -8,7 +8,6 @@ using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Spell;
 
 public static class Host
 {

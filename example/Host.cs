@@ -213,7 +213,7 @@ public static class Host
 			Vector3 at = OnScreen(enemy.transform.position);
 			screen.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}: hp {1:0.00}{2}{3}, playing {4}, at {5:0},{6:0}, distance {7:0.0}",
 				enemy.tag, enemy.hpChildBar == null ? 1 : enemy.hpChildBar.GetComponent<Image>().fillAmount, enemy.burnt ? ", burnt" : "",
-				enemy.paralyzed ? ", paralysed" : "", enemy.animation.playing, at.x, at.y, at.z));
+				enemy.paralyzed ? ", paralysed" : "", enemy.GetComponent<Animation>().playing, at.x, at.y, at.z));
 		}
 		foreach (PortalsController portal in Objects().Select(go => go.GetComponent<PortalsController>()).Where(p => p != null))
 		{

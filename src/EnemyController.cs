@@ -22,6 +22,7 @@ public class EnemyController : MonoBehaviour {
 	public float paralyzedTime = 10f;
 	public float paralyzedTimeRoutine = 1f;
 	private float tempParTime;
+	private bool burning;
 	public int hpSphereDropRate = 5;
 	//animation nemes
 	public string attackAnimName = "attack";
@@ -465,6 +466,11 @@ public class EnemyController : MonoBehaviour {
 	//stats behavior
 	void StatsBehavior()
 	{
+		// Resetting the counter restarts the full paralysis duration on each paralysing hit.
+		if(paralyzed)
+		{
+			tempParTime = 0;
+		}
 		// Skeletons never show status icons. Their burn still starts no routine, because the
 		// routine is only started in here.
 		if(gameObject.tag != "Skeleton")
@@ -472,18 +478,19 @@ public class EnemyController : MonoBehaviour {
 			//burntBehavior
 			if(burnt)
 			{
-				// Every burning hit while burnt is true starts another routine. The ticks add up
-				// and never stop.
-				StartCoroutine(this.burntRoutine());
+				// Only the first burning hit starts the routine, so the ticks do not add up. The
+				// burn then lasts for the enemy's life.
+				if(!burning)
+				{
+					burning = true;
+					StartCoroutine(this.burntRoutine());
+				}
 				// Child 3 of the bar's parent is the burn icon and child 4 the paralysis icon.
 				// Alpha 1 shows an icon and 0 hides it.
 				hpChildBar.parent.GetChild(3).GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,1);
 			}
-			else if(paralyzed)
+			if(paralyzed)
 			{
-				// Resetting the counter restarts the full paralysis duration on each paralysing
-				// hit.
-				tempParTime = 0;
 				hpChildBar.parent.GetChild(4).GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,1);
 			}
 			if(!burnt)

@@ -63,7 +63,7 @@ public class EnemySpawnScript : MonoBehaviour {
         }
 
 		//only spawn enemies in a certain time frame
-        if(!delaySpawn && Random.Range(1, rate) == rate / 2f)
+        if(!delaySpawn && Random.Range(1, rate) == rate / 2)
         {
             SpawnEnemies();
         }
@@ -99,7 +99,7 @@ public class EnemySpawnScript : MonoBehaviour {
                                         goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
                                         // Only some prefabs get a legacy "run" animation started
                                         // here; the others are expected to animate themselves.
-                                        goblinInstance.animation.Play("run");
+                                        goblinInstance.GetComponent<Animation>().Play("run");
                                         goblinInstance.GetComponent<EnemyController>().damageReduction = damageRed;   // enemy hitting player
                                         break;
                                 case 2:
@@ -121,7 +121,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                 goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint2").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                goblinInstance.animation.Play("run");
+                                goblinInstance.GetComponent<Animation>().Play("run");
                                 goblinInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                 break;
                             case 2:
@@ -143,7 +143,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                 goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint3").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                goblinInstance.animation.Play("run");
+                                goblinInstance.GetComponent<Animation>().Play("run");
                                 goblinInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                 break;
                             case 2:
@@ -167,9 +167,8 @@ public class EnemySpawnScript : MonoBehaviour {
         else if(scoreManager.enemiesKilled > 5 && scoreManager.enemiesKilled <= 10)
         {
 
-            // Draws from 1 to 3, but only cases 1 and 2 spawn anything, so about one call in three
-            // spawns nothing.
-            enemy = Random.Range(1, 4);
+            // Draws 1 or 2: spider or skeleton.
+            enemy = Random.Range(1, 3);
             int spawnPoint = Random.Range(1,4);
 
             switch ( spawnPoint )
@@ -246,9 +245,8 @@ public class EnemySpawnScript : MonoBehaviour {
         else if(scoreManager.enemiesKilled > 10 && scoreManager.enemiesKilled <= 20)
         {
 
-            // Draws from 1 to 5, but only golem (1) and cyclops (2) are handled, so about three
-            // calls in five spawn nothing.
-            enemy = Random.Range(1, 6);
+            // Draws 1 or 2: golem or cyclops.
+            enemy = Random.Range(1, 3);
             int spawnPoint = Random.Range(1,4);
 
             switch ( spawnPoint )
@@ -260,7 +258,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                 golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                golemInstance.animation.Play("run");
+                                golemInstance.GetComponent<Animation>().Play("run");
                                 golemInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                 break;
                             case 2:
@@ -282,7 +280,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                 golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint2").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                golemInstance.animation.Play("run");
+                                golemInstance.GetComponent<Animation>().Play("run");
                                 golemInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                 break;
                             case 2:
@@ -304,7 +302,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                 golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint3").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                golemInstance.animation.Play("run");
+                                golemInstance.GetComponent<Animation>().Play("run");
                                 golemInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                 break;
                             case 2:
@@ -340,7 +338,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         earthbandTrollInstance = (GameObject) Instantiate(earthbandTroll, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
                         // The troll clip is named "Run" with a capital R, unlike the lowercase
                         // "run" used for the other prefabs.
-                        earthbandTrollInstance.animation.Play("Run");
+                        earthbandTrollInstance.GetComponent<Animation>().Play("Run");
                         // Resetting the kill count sends spawning back to the first tier, so one
                         // troll appears per cycle of more than 20 kills.
                         scoreManager.enemiesKilled = 0;
@@ -351,7 +349,7 @@ public class EnemySpawnScript : MonoBehaviour {
                     if(GameObject.FindWithTag("EnemySpawnPoint2") != null) //spawn the earthbandTroll
                     {
                         earthbandTrollInstance = (GameObject) Instantiate(earthbandTroll, GameObject.FindWithTag("EnemySpawnPoint2").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                        earthbandTrollInstance.animation.Play("Run");
+                        earthbandTrollInstance.GetComponent<Animation>().Play("Run");
                         scoreManager.enemiesKilled = 0;
                     }
                     break;
@@ -360,7 +358,7 @@ public class EnemySpawnScript : MonoBehaviour {
                     if(GameObject.FindWithTag("EnemySpawnPoint3") != null) //spawn the earthbandTroll
                     {
 						earthbandTrollInstance = (GameObject) Instantiate(earthbandTroll, GameObject.FindWithTag("EnemySpawnPoint3").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                        earthbandTrollInstance.animation.Play("Run");
+                        earthbandTrollInstance.GetComponent<Animation>().Play("Run");
                         scoreManager.enemiesKilled = 0;
                     }
                     break;
@@ -394,7 +392,7 @@ public class EnemySpawnScript : MonoBehaviour {
                             {
                                 case 1:
                                         goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                        goblinInstance.animation.Play("run");
+                                        goblinInstance.GetComponent<Animation>().Play("run");
                                         break;
 
                                 case 2:
@@ -411,7 +409,7 @@ public class EnemySpawnScript : MonoBehaviour {
 
                                 case 5:
                                         golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                        golemInstance.animation.Play("run");
+                                        golemInstance.GetComponent<Animation>().Play("run");
                                         break;
                             }
                         }
@@ -426,7 +424,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                     goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint2").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                    goblinInstance.animation.Play("run");
+                                    goblinInstance.GetComponent<Animation>().Play("run");
                                     break;
 
                             case 2:
@@ -443,7 +441,7 @@ public class EnemySpawnScript : MonoBehaviour {
 
                             case 5:
                                     golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint2").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                    golemInstance.animation.Play("run");
+                                    golemInstance.GetComponent<Animation>().Play("run");
                                     break;
                         }
                     }
@@ -459,7 +457,7 @@ public class EnemySpawnScript : MonoBehaviour {
                         {
                             case 1:
                                     goblinInstance = (GameObject) Instantiate(goblin, GameObject.FindWithTag("EnemySpawnPoint3").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                    goblinInstance.animation.Play("run");
+                                    goblinInstance.GetComponent<Animation>().Play("run");
                                     break;
 
                             case 2:
@@ -476,7 +474,7 @@ public class EnemySpawnScript : MonoBehaviour {
 
                             case 5:
                                     golemInstance = (GameObject) Instantiate(golem, GameObject.FindWithTag("EnemySpawnPoint3").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                    golemInstance.animation.Play("run");
+                                    golemInstance.GetComponent<Animation>().Play("run");
                                     break;
                         }
                     }

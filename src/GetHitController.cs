@@ -30,7 +30,7 @@ public class GetHitController : MonoBehaviour {
         if(hit)
         {
             GameObject.FindWithTag("BloodImage").GetComponent<Animator>().SetTrigger("Hit");
-            audio.Play();
+            GetComponent<AudioSource>().Play();
             hit = false;
         }
 

@@ -20,6 +20,13 @@ public class LeaderboardScript: MonoBehaviour
 		GooglePlayManager.instance.LoadLeaderBoards();
 	}//Start
 	
+	void OnDestroy ()
+	{
+		// The events are static and outlive this object, as when restart loads the level again.
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+		GooglePlayManager.ActionLeaderboardsLoaded -= OnLeaderBoardsLoaded;
+	}//OnDestroy
+	
 	void Update ()
 	{
 		if(GameController.portalsDestroyed == 3)

@@ -34,10 +34,12 @@ public class PortalsController : MonoBehaviour {
               && imageComponents[5].color == new Color(1,1,1,1)
               && imageComponents[6].color == new Color(1,1,1,1) ) {
                 
-                // Destroy takes effect at the end of the frame, so the counter goes up once per
-                // portal. GetHitController ends the game when this reaches 3.
+                // Destroy takes effect at the end of the frame, and a frame can hold several physics
+                // steps, so the script is disabled to count each portal once. GetHitController ends
+                // the game when this reaches 3.
                 GameController.portalsDestroyed++;  //global property to determine the stage player is
                 Destroy(gameObject);
+                enabled = false;
 
         }
 		

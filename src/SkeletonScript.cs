@@ -19,12 +19,12 @@ public class SkeletonScript : MonoBehaviour {
 	void FixedUpdate () {
 		if (!GetComponent<EnemyController>().dangerZoneReached) {  //enemy is running
 			if (!hitAnim && !GetComponent<EnemyController>().paralyzed) { //enemy is not running if he has been hit or paralyzed
-				animation.Play(runAnim);
+				GetComponent<Animation>().Play(runAnim);
 			}
 		} else if (GetComponent<EnemyController>().paralyzed) {       //enemy is not attacking if he is paralyzed
-			animation.Play(GetComponent<EnemyController>().idleAnimName);
+			GetComponent<Animation>().Play(GetComponent<EnemyController>().idleAnimName);
 		} else {                                                      //enemy has reached danger zone so it attacks player
-			animation.Play(attackAnim);
+			GetComponent<Animation>().Play(attackAnim);
 		}
 	}
 

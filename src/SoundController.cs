@@ -41,11 +41,11 @@ public class SoundController : MonoBehaviour {
     {
         if ( !audioStopped )
         {
-            audio.volume = 0;
+            GetComponent<AudioSource>().volume = 0;
             audioStopped = true;
         } else
         {
-            audio.volume = 0.3f;
+            GetComponent<AudioSource>().volume = 0.3f;
             audioStopped = false;
         }
 

@@ -52,24 +52,24 @@ public class SunScript: MonoBehaviour
 		if(DateTime.Now.Hour >= 9 && DateTime.Now.Hour < 17)
 		{
 			RenderSettings.skybox = skyboxDay;
-			transform.GetChild(0).light.enabled = true;
+			transform.GetChild(0).GetComponent<Light>().enabled = true;
 		}
 		else if(DateTime.Now.Hour >= 17 && DateTime.Now.Hour < 19)
 		{
 			RenderSettings.skybox = skyboxDawn;
-			transform.GetChild(0).light.enabled = true;
+			transform.GetChild(0).GetComponent<Light>().enabled = true;
 		}
 		else if((DateTime.Now.Hour >= 19 && DateTime.Now.Hour <= 23) || (DateTime.Now.Hour >= 0 && DateTime.Now.Hour < 7))
 		{
 			RenderSettings.skybox = skyboxNight;
 
-			transform.GetChild(0).light.enabled = false;
+			transform.GetChild(0).GetComponent<Light>().enabled = false;
 		}
 		else if(DateTime.Now.Hour >= 7 && DateTime.Now.Hour < 9)
 		{
 			RenderSettings.skybox = skyboxTwilight;
 
-			transform.GetChild(0).light.enabled = true;
+			transform.GetChild(0).GetComponent<Light>().enabled = true;
 			
 		}
 	}//Update

@@ -6,7 +6,7 @@ public class TestExplosionRagdoll : MonoBehaviour
 	public float torque = 1000f;
 	
 	/// <summary>
-	/// The force direction is tilted by desiredAngle around transform.forward.
+	/// The force direction is tilted up by desiredAngle.
 	/// </summary>
 	public float desiredAngle = 45f; //angle in degrees between the up vector and the explosion direction
 	
@@ -20,17 +20,17 @@ public class TestExplosionRagdoll : MonoBehaviour
 		if(gameObject.tag == "SkeletonRagdoll")
 		{
 			// use right because is the same diretion that the skeleton is pointing
-			rigidbody.AddForce(Quaternion.AngleAxis(desiredAngle, transform.forward) * transform.right * explosionForce); 
+			GetComponent<Rigidbody>().AddForce(Quaternion.AngleAxis(desiredAngle, transform.forward) * transform.right * explosionForce); 
 			
-			rigidbody.AddTorque(transform.forward * torque );
+			GetComponent<Rigidbody>().AddTorque(transform.forward * torque );
 
 		}
 		else
 		{
 			
-			rigidbody.AddForce(Quaternion.AngleAxis(desiredAngle, transform.forward) * transform.forward * explosionForce); 
+			GetComponent<Rigidbody>().AddForce(Quaternion.AngleAxis(desiredAngle, -transform.right) * transform.forward * explosionForce); 
 			
-			rigidbody.AddTorque(transform.up * torque );
+			GetComponent<Rigidbody>().AddTorque(transform.up * torque );
 		}
 	}
 	

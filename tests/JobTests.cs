@@ -106,21 +106,28 @@ public class JobTests
 	{
 		Play.Begin();
 		Play.Do("click 600 400");
+		Assert.Equal(0.9f, Play.Spells.mana, 3);
+		Play.Do("wait 0.02");
 		Rigidbody spell = Play.Get<Rigidbody>("FireSpell");
 		Vector3 toCursor = Play.Spells.mainCamera.ScreenToWorldPoint(new Vector3(600, 400, 1000)).normalized;
 		Assert.Equal(0, (spell.velocity.normalized - toCursor).magnitude, 3);
-		Assert.Equal(0.9f, Play.Spells.mana, 3);
-		Play.Do("wait 0.5");
+		Play.Do("wait 0.48");
 		Assert.InRange(Play.Spells.mana, 0.91f, 1);
 		Assert.Equal(Play.Spells.mana, Play.Get<Image>("MpFill").fillAmount);
 		Play.Do("wait 2.6");
 		Assert.Null(Host.Find("FireSpell"));
+		float mana = Play.Spells.mana;
+		Play.Do("key 5", "click 400 300");
+		Assert.Equal(mana - 0.3f, Play.Spells.mana, 2);
 	}
 
-	[Fact]
-	public void EnemiesSpawnTwoSecondsAfterPlay()
+	[Theory]
+	[InlineData(100)]
+	[InlineData(99)]
+	public void EnemiesSpawnTwoSecondsAfterPlay(int rate)
 	{
 		Play.Begin("web", 3);
+		Play.Get<EnemySpawnScript>("EnemySpawner").rate = rate;
 		Play.Do("wait 1.9");
 		Assert.Empty(Play.Enemies());
 		Play.Do("wait 10");
@@ -131,7 +138,7 @@ public class JobTests
 	[Fact]
 	public void SpellHitsHurtEnemiesUntilTheyDieIntoRagdolls()
 	{
-		Play.Begin();
+		Play.Begin("web", 2);
 		EnemyController goblin = Play.WaitFor("Goblin");
 		Image bar = goblin.hpChildBar.GetComponent<Image>();
 		Play.Cast(1, goblin.transform.position);

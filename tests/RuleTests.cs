@@ -55,10 +55,10 @@ public class RuleTests
 	}
 
 	[Theory]
-	[InlineData(0, "Goblin", false)]
+	[InlineData(0, "Goblin", false, 2)]
 	[InlineData(0, "Skeleton", false)]
 	[InlineData(8, "Spider", false)]
-	[InlineData(15, "IceGolem", true, 3)]
+	[InlineData(15, "IceGolem", true)]
 	[InlineData(15, "Cyclop", true)]
 	[InlineData(21, "Troll", true)]
 	public void HeavyEnemiesDestroyTheSpellAndTheOthersLetItThrough(int kills, string kind, bool destroys, int seed = 1)
@@ -77,14 +77,18 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void BurningAloneNeverTakesAnEnemyBelowSevenHundredths()
+	public void BurningTicksOnceASecondAndAloneNeverTakesAnEnemyBelowSevenHundredths()
 	{
 		Play.Begin();
 		EnemyController goblin = Play.WaitFor("Goblin");
 		Image bar = goblin.hpChildBar.GetComponent<Image>();
-		bar.fillAmount = 0.2f;
 		goblin.burnt = true;
 		Play.Cast(1, goblin.transform.position);
+		Play.Cast(1, goblin.transform.position);
+		Play.Do("wait 3");
+		float burning = bar.fillAmount;
+		Play.Do("wait 4");
+		Assert.Equal(burning - 0.2f, bar.fillAmount, 3);
 		Play.Do("wait 10");
 		Assert.Equal(0.05f, bar.fillAmount, 3);
 		Assert.Equal(1, goblin.hpChildBar.parent.GetChild(3).GetComponent<Image>().color.a);
@@ -92,25 +96,31 @@ public class RuleTests
 		Assert.Contains(goblin.gameObject, Host.Objects());
 	}
 
-	[Fact]
-	public void ParalysisHoldsTheEnemyUntilParalyzedTimeHasPassed()
+	[Theory]
+	[InlineData("Goblin", false)]
+	[InlineData("Goblin", true)]
+	[InlineData("Skeleton", false)]
+	public void ParalysisHoldsTheEnemyUntilParalyzedTimeHasPassed(string kind, bool burning)
 	{
 		Play.Begin();
-		EnemyController goblin = Play.WaitFor("Goblin");
-		goblin.paralyzed = true;
-		Play.Cast(3, goblin.transform.position);
-		Play.Do("wait 2");
-		Vector3 held = goblin.transform.position;
-		Image icon = goblin.hpChildBar.parent.GetChild(4).GetComponent<Image>();
-		Assert.Equal(1, icon.color.a);
-		Play.Do("wait 8");
-		Assert.True(goblin.paralyzed);
-		Assert.Equal("idle", goblin.animation.playing);
-		Assert.Equal(held, goblin.transform.position);
+		EnemyController enemy = Play.WaitFor(kind);
 		Play.Do("wait 3");
-		Assert.False(goblin.paralyzed);
+		enemy.paralyzed = true;
+		enemy.burnt = burning;
+		Play.Cast(3, enemy.transform.position);
+		Play.Do("wait 2");
+		Image icon = enemy.hpChildBar.parent.GetChild(4).GetComponent<Image>();
+		Assert.Equal(kind == "Skeleton" ? 0 : 1, icon.color.a);
+		Play.Do("wait 2");
+		Vector3 held = enemy.transform.position;
+		Play.Do("wait 6");
+		Assert.True(enemy.paralyzed);
+		Assert.Equal("idle", enemy.GetComponent<Animation>().playing);
+		Assert.Equal(held, enemy.transform.position);
+		Play.Do("wait 3");
+		Assert.False(enemy.paralyzed);
 		Assert.Equal(0, icon.color.a);
-		Assert.NotEqual(held, goblin.transform.position);
+		Assert.NotEqual(held, enemy.transform.position);
 	}
 
 	[Fact]

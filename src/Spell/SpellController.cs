@@ -44,19 +44,20 @@ namespace Spell
 		
 		}
 		
-		void FixedUpdate()
+		void Update()
 		{	
 
 			// Mana starts at 1 and only recharges while below it. refVelocity keeps the SmoothDamp
-			// state between steps. manaRechargeSpeed is the smooth time, so a larger value refills
+			// state between frames. manaRechargeSpeed is the smooth time, so a larger value refills
 			// more slowly.
 			if(mana < 1f)
 			{
 				mana = Mathf.SmoothDamp(mana,1f,ref refVelocity,manaRechargeSpeed);
 			}
 
-			// Mana still recharges while the game is paused; only casting is blocked.
-			if(!GameController.pauseGame)
+			// Clicks are read every frame, since a frame can pass without a physics step. Mana still
+			// recharges while the game is paused; only casting is blocked, as it is while time is stopped.
+			if(!GameController.pauseGame && Time.timeScale > 0)
 			{
 				EnableSpells();
 			}
@@ -119,7 +120,7 @@ namespace Spell
 						{
 							GameObject newProjectile = (GameObject)Instantiate(spellEarthSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
-							mana -= 0.1f;
+							mana -= 0.3f;
 						}
 						break;
 		

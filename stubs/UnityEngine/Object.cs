@@ -80,8 +80,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public Animation animation { get { return GetComponent<Animation>(); } }
-
 		public void SetActive(bool value)
 		{
 			activeSelf = value;
@@ -129,11 +127,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public string tag { get { return gameObject.tag; } }
-
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-		public Animation animation { get { return GetComponent<Animation>(); } }
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Light light { get { return GetComponent<Light>(); } }
 
 		public T GetComponent<T>()
 		{

@@ -43,10 +43,15 @@ namespace UnityEngine.SceneManagement
 		}
 
 		/// <summary>
-		/// Loads the scene at once: every object of the old one goes and the builder runs.
+		/// Loads the scene at once: every object of the old one goes, told by OnDestroy, and the
+		/// builder runs.
 		/// </summary>
 		public static void LoadScene(string name)
 		{
+			foreach (MonoBehaviour script in Active<MonoBehaviour>().Where(s => s.awoken))
+			{
+				Call(script, "OnDestroy");
+			}
 			foreach (GameObject go in roots)
 			{
 				go.MarkDestroyed();

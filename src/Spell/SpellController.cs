@@ -56,7 +56,8 @@ namespace Spell
 			}
 
 			// Clicks are read every frame, since a frame can pass without a physics step. Mana still
-			// recharges while the game is paused; only casting is blocked, as it is while time is stopped.
+			// recharges while the game is paused; only casting is blocked, as it is while time is
+			// stopped.
 			if(!GameController.pauseGame && Time.timeScale > 0)
 			{
 				EnableSpells();

@@ -487,11 +487,11 @@ public class EnemyController : MonoBehaviour {
 				}
 				// Child 3 of the bar's parent is the burn icon and child 4 the paralysis icon.
 				// Alpha 1 shows an icon and 0 hides it.
-				hpChildBar.parent.GetChild(3).GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,1);
+				hpChildBar.parent.GetChild(3).GetComponent<UnityEngine.UI.Image>().color = Color.white;
 			}
 			if(paralyzed)
 			{
-				hpChildBar.parent.GetChild(4).GetComponent<UnityEngine.UI.Image>().color = new Color(1,1,1,1);
+				hpChildBar.parent.GetChild(4).GetComponent<UnityEngine.UI.Image>().color = Color.white;
 			}
 			if(!burnt)
 			{

@@ -24,15 +24,15 @@ public class PortalsController : MonoBehaviour {
 
 
     void FixedUpdate () { //portal is destroyed if all portals have been activated
-        // Uses exact Color equality, so slots only count when set to exactly (1,1,1,1), as
+        // Uses exact Color equality, so slots only count when set to exactly white, as
         // OnTriggerEnter does.
-        if (     imageComponents[0].color == new Color(1,1,1,1)
-              && imageComponents[1].color == new Color(1,1,1,1)
-              && imageComponents[2].color == new Color(1,1,1,1)
-              && imageComponents[3].color == new Color(1,1,1,1)
-              && imageComponents[4].color == new Color(1,1,1,1)
-              && imageComponents[5].color == new Color(1,1,1,1)
-              && imageComponents[6].color == new Color(1,1,1,1) ) {
+        if (     imageComponents[0].color == Color.white
+              && imageComponents[1].color == Color.white
+              && imageComponents[2].color == Color.white
+              && imageComponents[3].color == Color.white
+              && imageComponents[4].color == Color.white
+              && imageComponents[5].color == Color.white
+              && imageComponents[6].color == Color.white ) {
                 
                 // Destroy takes effect at the end of the frame, and a frame can hold several physics
                 // steps, so the script is disabled to count each portal once. GetHitController ends
@@ -52,31 +52,31 @@ public class PortalsController : MonoBehaviour {
         // all seven different spells are needed.
         if(collision.transform.tag == "FireSpell")
         {
-            imageComponents[0].color = new Color(1, 1, 1, 1);
+            imageComponents[0].color = Color.white;
         }
         else if (collision.transform.tag == "FlareSpell")
         {
-            imageComponents[1].color = new Color(1, 1, 1, 1);
+            imageComponents[1].color = Color.white;
         }
         else if (collision.transform.tag == "ThunderSpell")
         {
-            imageComponents[2].color = new Color(1, 1, 1, 1);
+            imageComponents[2].color = Color.white;
         }
         else if (collision.transform.tag == "StormSpell")
         {
-            imageComponents[3].color = new Color(1, 1, 1, 1);
+            imageComponents[3].color = Color.white;
         }
         else if (collision.transform.tag == "EarthSpell")
         {
-            imageComponents[4].color = new Color(1, 1, 1, 1);
+            imageComponents[4].color = Color.white;
         }
         else if (collision.transform.tag == "ArcaneSpell")
         {
-            imageComponents[5].color = new Color(1, 1, 1, 1);
+            imageComponents[5].color = Color.white;
         }
         else if (collision.transform.tag == "BlastSpell")
         {
-            imageComponents[6].color = new Color(1, 1, 1, 1);
+            imageComponents[6].color = Color.white;
         }
     }
 

@@ -87,7 +87,7 @@ namespace Spell
 					case 0:
 						if(mana >= 0.1f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellFireSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellFireSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.1f;
 						}
@@ -95,7 +95,7 @@ namespace Spell
 					case 1:
 						if(mana >= 0.2f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellFlareSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellFlareSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.2f;
 						}
@@ -103,7 +103,7 @@ namespace Spell
 					case 2:
 						if(mana >= 0.1f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellThunderSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellThunderSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.1f;
 						}
@@ -111,7 +111,7 @@ namespace Spell
 					case 3:
 						if(mana >= 0.2f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellStormSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellStormSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.2f;
 						}
@@ -119,7 +119,7 @@ namespace Spell
 					case 4:
 						if(mana >= 0.3f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellEarthSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellEarthSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.3f;
 						}
@@ -128,7 +128,7 @@ namespace Spell
 					case 5:
 						if(mana >= 0.4f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellArcaneSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellArcaneSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.4f;
 						}
@@ -138,7 +138,7 @@ namespace Spell
 						// The blast takes 0.9 of mana, so it needs an almost full bar.
 						if(mana >= 0.9f)
 						{
-							GameObject newProjectile = (GameObject)Instantiate(spellBlastSphere, mainCamera.transform.position, Quaternion.Euler(new Vector3(0f, 0f, 0f)));
+							GameObject newProjectile = (GameObject)Instantiate(spellBlastSphere, mainCamera.transform.position, Quaternion.identity);
 							newProjectile.GetComponent<Rigidbody>().AddForce(mouseDirection.normalized * force);
 							mana -= 0.9f;
 						}

@@ -73,10 +73,9 @@ public class LeaderboardScript: MonoBehaviour
 			
 			GPLeaderBoard leaderBoard = GooglePlayManager.instance.GetLeaderBoard(LEADERBOARD_ID);		
 			GPScore score = leaderBoard.GetCurrentPlayerScore (GPBoardTimeSpan.ALL_TIME, GPCollectionType.GLOBAL);			
-			long s = score.score;
 
 
-			Debug.Log(LEADERBOARD_NAME + "  score" + s.ToString());
+			Debug.Log(LEADERBOARD_NAME + "  score" + score.score.ToString());
 			
 		}
 		else

@@ -9,7 +9,7 @@ public class SunScript: MonoBehaviour
 	private float omegaDegree;
 	public float initAngle;
 	private float deltaDegree;
-	private float hour;
+	private float hundredthsSinceSeven;
 
 	void Start()
 	{
@@ -18,9 +18,9 @@ public class SunScript: MonoBehaviour
 		deltaDegree = 15f/(60f*60f*100f);
 		// Minutes since 07:00, then converted to hundredths of a second. At 13:30 that is 390 min
 		// → 2,340,000 → 97.5°. It is negative before 07:00.
-		hour = DateTime.Now.Hour*60f + DateTime.Now.Minute -420f;
-	    hour *=60f * 10*10;
-		initAngle = deltaDegree*hour;
+		hundredthsSinceSeven = DateTime.Now.Hour*60f + DateTime.Now.Minute -420f;
+	    hundredthsSinceSeven *=60f * 10*10;
+		initAngle = deltaDegree*hundredthsSinceSeven;
 
 		// skybox change
 		if(DateTime.Now.Hour > 9 && DateTime.Now.Hour < 17)

@@ -14,7 +14,7 @@ public class EnemySpawnScript : MonoBehaviour {
     /// <summary>
     /// Copied onto each spawned EnemyController as damageReduction; the troll branch never sets it.
     /// </summary>
-    private float damageRed = 1;        // damage points ennemies are doing to player
+    private float damageRed = 1;        // scales the spell damage that enemies take
     /// <summary>
     /// Cleared only by DelaySpawn, so spawning stays off until two seconds of unpaused play have
     /// passed.
@@ -81,9 +81,7 @@ public class EnemySpawnScript : MonoBehaviour {
         if(scoreManager.enemiesKilled <= 5)
         {
 
-            // Random.Range(1, 3) gives 1 or 2, so this picks goblin or skeleton, not a spawn
-            // point. The line below draws the spawn point from 1 to 3.
-            enemy = Random.Range(1, 3);                                     // select one of three spawn points
+            enemy = Random.Range(1, 3);                                     // select goblin or skeleton
             int spawnPoint = Random.Range(1,4);
 
             switch ( spawnPoint )
@@ -100,11 +98,11 @@ public class EnemySpawnScript : MonoBehaviour {
                                         // Only some prefabs get a legacy "run" animation started
                                         // here; the others are expected to animate themselves.
                                         goblinInstance.GetComponent<Animation>().Play("run");
-                                        goblinInstance.GetComponent<EnemyController>().damageReduction = damageRed;   // enemy hitting player
+                                        goblinInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                         break;
                                 case 2:
                                         skeletonInstance = (GameObject) Instantiate(skeletonSword, GameObject.FindWithTag("EnemySpawnPoint").transform.position, Quaternion.Euler(0f, -90f, 0f));
-                                        skeletonInstance.GetComponent<EnemyController>().damageReduction = damageRed;  // enemy hitting player
+                                        skeletonInstance.GetComponent<EnemyController>().damageReduction = damageRed;
                                         break;
                                 default:
                                     break;

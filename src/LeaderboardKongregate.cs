@@ -14,7 +14,8 @@ public class LeaderboardKongregate : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// This runs every frame after the third portal, so the shown time keeps counting.
+		// This runs every frame after the third portal. GetHitController stops time on the win, so
+		// the shown time holds.
 		if(GameController.portalsDestroyed == 3)
 		{
 			playerLife = GameObject.FindWithTag("HitArea").GetComponent<GetHitController>().playerLife;

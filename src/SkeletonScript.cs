@@ -29,8 +29,7 @@ public class SkeletonScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// No shown code calls this, so it is expected to be called by name, for example from an
-	/// animation event or SendMessage.
+	/// EnemyController calls this by name through Invoke, one second after a hit.
 	/// </summary>
 	void enableRunAnimation() {     //after the skeleton stops when its hit enable to play run animation again
 		GetComponent<EnemyController>().stopMove = false;

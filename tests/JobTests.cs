@@ -230,6 +230,9 @@ public class JobTests
 		Assert.Equal(1, Play.Get<Text>("GameOverText").color.a);
 		Assert.True(Play.Get<Text>("Text").enabled);
 
+		// One that was a step short of the player reaches it in the frame of the click.
+		Vector3 player = Host.Find("HitArea").transform.position;
+		Play.Enemies().OrderBy(e => (e.transform.position - player).magnitude).Last().transform.position = player;
 		Play.Do("press restart");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(0, GameController.portalsDestroyed);

@@ -57,7 +57,7 @@ namespace UnityEngine
 	public static class Application
 	{
 		/// <summary>
-		/// The scene is loaded at the end of the current frame.
+		/// The scene is loaded before the next frame's physics.
 		/// </summary>
 		public static void LoadLevel(string name)
 		{

@@ -81,10 +81,17 @@ namespace UnityEngine.SceneManagement
 		}
 
 		/// <summary>
-		/// One frame of 1/50 s of real time.
+		/// One frame of 1/50 s of real time. A level asked for since the last frame, by a script or
+		/// by the host's input, is loaded before this one begins.
 		/// </summary>
 		public static void Step()
 		{
+			if (levelToLoad != null)
+			{
+				string level = levelToLoad;
+				levelToLoad = null;
+				LoadScene(level);
+			}
 			List<MonoBehaviour> scripts = Active<MonoBehaviour>();
 			foreach (MonoBehaviour script in scripts.Where(s => !s.awoken))
 			{
@@ -145,12 +152,6 @@ namespace UnityEngine.SceneManagement
 			frame++;
 			Time.now += 0.02 * Time.timeScale;
 			Time.realNow += 0.02;
-			if (levelToLoad != null)
-			{
-				string level = levelToLoad;
-				levelToLoad = null;
-				LoadScene(level);
-			}
 		}
 
 		internal static void StartRoutine(MonoBehaviour owner, IEnumerator steps)
